@@ -1,0 +1,83 @@
+using UnityEngine;
+using System.Collections;
+
+public class SlideEffect : MonoBehaviour {
+
+	// Use this for initialization
+	
+	private float angle;
+	
+	private float time;
+	
+	private float speed;
+	
+	private string axis;
+	
+	/// <summary>
+	/// Static, so one flag is shared by every SlideEffect; it is false from coroutine start until
+	/// rotateDone runs.
+	/// </summary>
+	public static bool isSlideEffectDone = true;
+	
+	public SlideEffect(float angle, float time, float speed,string axis)
+	{
+		this.angle = angle;
+		
+		this.time = time;
+		
+		this.axis = axis;
+		
+		this.speed = speed;
+	}
+	
+	void Start () 
+	{
+		
+		
+	}
+	
+	IEnumerator slideEffect(float angle, float time, float speed, string axis)
+	{
+		isSlideEffectDone = false;
+		
+		
+		yield return new WaitForSeconds(0.5f);
+		
+		
+		
+		iTween.RotateTo(gameObject, iTween.Hash(
+			axis, angle, "time", time, "speed", speed, "onComplete","rotateDone","onCompleteTarget",gameObject));
+		
+		yield return new WaitForSeconds(time);
+		
+		GameObject go = gameObject;
+		
+		// Removes only this component after the rotation time; the GameObject stays.
+		Destroy(go.GetComponent<SlideEffect>());
+	}
+	
+	public static void rotateDone()
+	{
+		isSlideEffectDone = true;
+		
+	}
+	
+	~SlideEffect()
+	{
+		angle = 0f;
+		
+		speed = 0f;
+		
+		time = 0f;
+		
+		axis = null;
+	}
+	
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+		
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+ 
+
+public class UltimateRopeLink : MonoBehaviour {
+
+	public bool ExtensibleKinematic = false;
+	
+}

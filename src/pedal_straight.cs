@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class pedal_straight : MonoBehaviour {
+	int i;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		i++;
+// Every fifth frame, forces the world z rotation to -178.826.
+if(i%5==0)
+		transform.rotation = Quaternion.Euler (new Vector3 (transform.localRotation.x, transform.localRotation.y, -178.826f));
+	
+	}
+}
