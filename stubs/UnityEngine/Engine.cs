@@ -94,6 +94,9 @@ namespace UnityEngine
 			for (float t = 0f; t < seconds - 1e-4f; t += dt) Step(dt);
 		}
 
+		/// <summary>How many objects of that name the scene holds, inactive ones too.</summary>
+		public static int Count(string name) => objects.Count(o => o.name == name);
+
 		public static void SetKey(KeyCode key, bool held)
 		{
 			if (held) keys.Add(key); else keys.Remove(key);
