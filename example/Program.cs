@@ -151,8 +151,8 @@ public static class Program
 	static void Levels()
 	{
 		Host.Fresh();
-		PlayerPrefs.SetInt("Level", 3);
 		MENU_UNI uni = StartMenu();
+		PlayerPrefs.SetInt("Level", 3);
 		Engine.SceneBuilder = i => { if (i == 2) Host.Add<tk2dTextMesh>("NumberPlate").gameObject.AddComponent<numberPlate>(); };
 		uni.gameObject.SendMessage("move", 1);
 		uni.gameObject.SendMessage("move", 1);
@@ -197,8 +197,8 @@ public static class Program
 	static void Levels1()
 	{
 		Host.Fresh();
-		PlayerPrefs.SetInt("Level", 2);
 		StartMenu();
+		PlayerPrefs.SetInt("Level", 2);
 		LevelsScript1 levels = Scenes.Levels1();
 		Engine.Step();
 		GameObject go = levels.gameObject;
@@ -231,15 +231,15 @@ public static class Program
 	static void Levels2()
 	{
 		Host.Fresh();
-		PlayerPrefs.SetInt("Level", 4);
 		MENU_UNI uni = StartMenu();
+		PlayerPrefs.SetInt("Level", 4);
 		GameObject m1 = Find("Menu1");
 		m1.SendMessage("move", 1);
 		m1.SendMessage("move", 1);
 		uni.gameObject.SendMessage("move", 1);
 		Engine.Run(1.1f);
-		DragSlider("c1", 0.4f);
 		DragSlider("c2", 0.4f);
+		DragSlider("c1", 0.4f);
 		LevelsScript2 levels = Scenes.Levels2();
 		Engine.Step();
 		GameObject go = levels.gameObject;
@@ -349,7 +349,6 @@ public static class Program
 			GameObject point = Find("DeliveryPoint");
 			Engine.Step();
 			Say($"level {level}, zeeTruck at {Pos("zeeTruck")}:");
-			truck.transform.position = point.transform.position;
 			Engine.Enter(Find("Col1"), point);
 			Engine.Enter(Find("Col2"), point);
 			Engine.Enter(Find("Col2"), point);
@@ -360,6 +359,7 @@ public static class Program
 			Say($"  Col2 out: {Bar()}");
 			for (int pass = 0; pass < 2 && !Game.win; pass++)
 			{
+				truck.transform.position = point.transform.position;
 				for (int i = 1; i <= 4; i++) Engine.Enter(Find("Col" + i), point);
 				Engine.Step();
 				Engine.Step();
@@ -548,13 +548,14 @@ public static class Program
 			Say($"level {level}: cement camera {Shown("camera_cement")}, particles playing {Particles()}, sand at y {controls.sand.transform.localPosition.y:F2}");
 			controls.gameObject.SendMessage("cement_on");
 			Engine.Run(1.6f);
+			Say($"  cement on: particles playing {Particles()}, sand rising, at y {controls.sand.transform.localPosition.y:F3}");
 			controls.gameObject.SendMessage("cement_off");
 			float y = controls.sand.transform.localPosition.y;
 			Engine.Run(1f);
-			Say($"  cement on, then off: particles playing {Particles()}, sand stopped at y {y:F3} (1 s later {controls.sand.transform.localPosition.y:F3})");
+			Say($"  cement off: particles playing {Particles()}, sand stopped at y {y:F3} (1 s later {controls.sand.transform.localPosition.y:F3})");
 			controls.gameObject.SendMessage("cement_on");
 			Engine.Run(4f);
-			Say($"  cement on again: sand at y {controls.sand.transform.localPosition.y:F2}, particles {Particles()}, drum scale {Find("drum").transform.localScale}");
+			Say($"  cement on again: sand at y {controls.sand.transform.localPosition.y:F2}, particles {Particles()}, drum scale {controls.transform.GetChild(0).localScale}");
 			if (level == 2)
 				Say($"  level passed: Level {Pref("Level")}, cement camera {Shown("camera_cement")}");
 			else

@@ -96,8 +96,8 @@ public class LevelsScript : MonoBehaviour
 	private void Start()
 	{
 		Time.timeScale = 1f;
-		// Resumes music from the position the previous scene stored in time2_audio.
-		BGS.time = GameManager.Instance.time2_audio;
+		// Resumes music from the position the previous scene stored in time1_audio.
+		BGS.time = GameManager.Instance.time1_audio;
 		canvas.SetActive(false);
 		Debug.Log(PlayerPrefs.GetInt("Level"));
 		Start1();

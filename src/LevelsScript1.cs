@@ -244,9 +244,13 @@ public class LevelsScript1 : MonoBehaviour
 	private void ins1(float angle)
 	{
 		float num = 0f;
-		num = GameObject.Find("rnd (1)").transform.localRotation.z;
+		num = GameObject.Find("rnd (1)").transform.localEulerAngles.z;
+		if (num > 0f)
+		{
+			num -= 360f;
+		}
 		// Leaves a copy of the segment every 4 degrees until the target angle is reached, building
-		// the ring. Quaternion.z is not an angle in degrees.
+		// the ring.
 		while (num > angle)
 		{
 			t = UnityEngine.Object.Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;

@@ -63,9 +63,8 @@ public class Locations_move_script_with_packages : MonoBehaviour
 	// Use this for initialization
 	public void Start ()
 	{
-	    // packs_init runs before MAIN_PLAYER is read from the controller below, so it moves
-	    // whatever MAIN_PLAYER already holds.
 	    gameController=GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>();
+	    MAIN_PLAYER = GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().MAIN_PLAYER;
 	    packs_init();
         anim_set_levels();
         packs_current=0;
@@ -78,7 +77,6 @@ public class Locations_move_script_with_packages : MonoBehaviour
 	    
 	    init1();
 	    
-	    MAIN_PLAYER = GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().MAIN_PLAYER;
 	    // Without WHEN_ON nothing is tracked until WHEN_I_SAY is called, because Update waits for
 	    // del1, which only ST0 sets.
 	    if (WHEN_ON)

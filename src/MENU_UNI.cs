@@ -24,6 +24,7 @@ public class MENU_UNI : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Level")==0)
 		{
 			PlayerPrefs.SetInt("Level",1);
+			new prefs1().setFIRST();
 		}
 		dt=System.DateTime.Now;
 		print(dt.Day);
@@ -42,7 +43,7 @@ public class MENU_UNI : MonoBehaviour {
 			transform.GetChild(0).gameObject.SetActive(false);
 		}
 		// The music carries on from the time GameManager has saved instead of starting over.
-		BGS.time=GameManager.Instance.time2_audio;
+		BGS.time=GameManager.Instance.time1_audio;
 		if(GameManager.Instance.fromLevelToSelection)
 		{
 			// Coming back from a level, traverse starts at 2 so that move(1) opens the level
@@ -124,7 +125,7 @@ public class MENU_UNI : MonoBehaviour {
 			{
 				UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions();
 				options.resultCallback += ResultCallback;
-				TsAdsManager.ShowUnityAd();
+				TsAdsManager.ShowUnityAd(options);
 			}	
 		}if (www.isDone && www.bytesDownloaded == 0) {
 			//No Internet Connection

@@ -166,7 +166,7 @@ public class TsAdsManager : MonoBehaviour
 	/// <summary>
 	/// Showing the Unity video ad
 	/// </summary>
-	public static void ShowUnityAd()
+	public static void ShowUnityAd(UnityEngine.Advertisements.ShowOptions options = null)
 	{
 		string id = null;
 		id = AndroidUnityIDLoc;
@@ -174,7 +174,7 @@ public class TsAdsManager : MonoBehaviour
 		// When no Unity video is ready, the AdMob interstitial is shown in its place.
 		if (UnityEngine.Advertisements.Advertisement.IsReady()) 
 		{
-			UnityEngine.Advertisements.Advertisement.Show ();	
+			UnityEngine.Advertisements.Advertisement.Show (options);	
 		}
 		else
 		{
