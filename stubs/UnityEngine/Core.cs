@@ -128,10 +128,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour
 	{

@@ -31,9 +31,6 @@ namespace UnityEngine
 		/// <summary>Everything Debug.Log, print and OpenURL wrote since Reset.</summary>
 		public static readonly List<string> Logs = new List<string>();
 
-		/// <summary>Also writes each log line to the console.</summary>
-		public static bool Echo;
-
 		internal sealed class Timer
 		{
 			public readonly MonoBehaviour owner;
@@ -127,7 +124,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> Live() =>
 			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 
-		static bool Running(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
+		static bool Running(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
 
 		static void RunTimer(Timer t)
 		{
@@ -250,7 +247,6 @@ namespace UnityEngine
 						object v = f.GetValue(pair.Key);
 						f.SetValue(pair.Value, v is Object o && map.TryGetValue(o, out Object mapped) ? mapped : v);
 					}
-				if (pair.Key is Behaviour b) ((Behaviour)pair.Value).enabled = b.enabled;
 			}
 			if (copy.activeInHierarchy) AwakeTree(copy);
 			return copy;
@@ -278,11 +274,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		internal static void Log(string line)
-		{
-			Logs.Add(line);
-			if (Echo) Console.WriteLine("  | " + line);
-		}
+		internal static void Log(string line) => Logs.Add(line);
 	}
 
 	public static class Time
