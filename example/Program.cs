@@ -34,19 +34,19 @@ public static class Program
 
 	static void Say(string line) => Console.WriteLine(line);
 
-	static GameObject Find(string name) => GameObject.Find(name);
+	public static GameObject Find(string name) => GameObject.Find(name);
 
-	static bool Shown(string name) => Find(name) != null;
+	public static bool Shown(string name) => Find(name) != null;
 
 	static string Pos(string name) => Find(name).transform.position.ToString();
 
-	static string Local(string name) => Find(name).transform.localPosition.ToString();
+	public static string Local(string name) => Find(name).transform.localPosition.ToString();
 
 	static int Pref(string key) => PlayerPrefs.GetInt(key);
 
-	static GameManager Game => GameManager.Instance;
+	public static GameManager Game => GameManager.Instance;
 
-	static bool Locked(int jetski) => new prefs1().check_jetski_locked(jetski);
+	public static bool Locked(int jetski) => new prefs1().check_jetski_locked(jetski);
 
 	/// <summary>Starts the game on the menu scene, build index 1.</summary>
 	public static MENU_UNI StartMenu()
@@ -305,8 +305,7 @@ public static class Program
 		foreach (int level in new[] { 1, 8 })
 		{
 			Host.Fresh();
-			PlayerPrefs.SetInt("Level", level);
-			PlayerPrefs.SetInt("levelConditions", level);
+			Host.Progress(level, level);
 			BarFillingScript_point spot = Scenes.Parking();
 			Engine.Step();
 			Say($"level {level}, spot at {Pos("SPOT")}:");
@@ -343,8 +342,7 @@ public static class Program
 		foreach (int level in new[] { 3, 8 })
 		{
 			Host.Fresh();
-			PlayerPrefs.SetInt("Level", level);
-			PlayerPrefs.SetInt("levelConditions", level);
+			Host.Progress(level, level);
 			GameObject truck = Scenes.Delivery();
 			GameObject point = Find("DeliveryPoint");
 			Engine.Step();
@@ -382,8 +380,7 @@ public static class Program
 	static void Route()
 	{
 		Host.Fresh();
-		PlayerPrefs.SetInt("Level", 4);
-		PlayerPrefs.SetInt("levelConditions", 4);
+		Host.Progress(4, 4);
 		Locations_move_script_with_packages route = Scenes.BikeRoute();
 		route.packs_game = true;
 		route.packs_wanted = 2;
@@ -487,8 +484,7 @@ public static class Program
 	static void Crane()
 	{
 		Host.Fresh();
-		PlayerPrefs.SetInt("Level", 2);
-		PlayerPrefs.SetInt("levelConditions", 2);
+		Host.Progress(2, 2);
 		crane_picker hook = Scenes.Crane();
 		GameObject controls = Find("crane_controls_"), crane = Find("CRANE");
 		Engine.Step();
@@ -541,8 +537,7 @@ public static class Program
 		foreach (int level in new[] { 2, 7 })
 		{
 			Host.Fresh();
-			PlayerPrefs.SetInt("Level", level);
-			PlayerPrefs.SetInt("levelConditions", level);
+			Host.Progress(level, level);
 			cement_veh_controller controls = Scenes.Cement();
 			Engine.Step();
 			Say($"level {level}: cement camera {Shown("camera_cement")}, particles playing {Particles()}, sand at y {controls.sand.transform.localPosition.y:F2}");
@@ -569,8 +564,7 @@ public static class Program
 	static void Dig()
 	{
 		Host.Fresh();
-		PlayerPrefs.SetInt("Level", 5);
-		PlayerPrefs.SetInt("levelConditions", 5);
+		Host.Progress(5, 5);
 		digging_ dig = Scenes.Dig();
 		GameObject bucket = Find("BUCKET"), arm = Find("basic4");
 		Engine.Step();
@@ -634,7 +628,7 @@ public static class Program
 		Say($"car gone: bridge at x {Find("BRIDGE").transform.eulerAngles.x:F1}");
 	}
 
-	static string Opened() => Engine.Logs.LastOrDefault(l => l.StartsWith("OpenURL"))?.Substring(8) ?? "nothing";
+	public static string Opened() => Engine.Logs.LastOrDefault(l => l.StartsWith("OpenURL"))?.Substring(8) ?? "nothing";
 
 	static void Ads()
 	{

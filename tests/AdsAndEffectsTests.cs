@@ -3,11 +3,10 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
+using static Program;
 
 public class AdsAndEffectsTests : GameTest
 {
-	static string Opened() => Engine.Logs.LastOrDefault(l => l.StartsWith("OpenURL "))?.Substring(8);
-
 	[Fact]
 	public void Ads_SetUpOnceThenShowAndOpenTheStore()
 	{
@@ -62,10 +61,10 @@ public class AdsAndEffectsTests : GameTest
 		Scenes.Ads(AMPosition.Top, (AccountName)7, GameType.Game3D);
 		Engine.Step();
 		TsAdsManager.LoadMoreFun();
-		Assert.Null(Opened());
+		Assert.Equal("nothing", Opened());
 		Game.b_ExitDialogEnable = true;
 		TsAdsManager.RateUs();
-		Assert.Null(Opened());
+		Assert.Equal("nothing", Opened());
 	}
 
 	[Fact]

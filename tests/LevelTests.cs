@@ -1,11 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 public class LevelTests : GameTest
 {
-	static string Local(string name) => GameObject.Find(name).transform.localPosition.ToString();
-
 	static readonly string Centre = Vector3.zero.ToString();
 
 	static void Park(BarFillingScript_point spot)
@@ -17,7 +16,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Parking_TiresFillTheBarOnceEachAndTheLastStopCompletesTheLevel()
 	{
-		Level(1, 1);
+		Host.Progress(1, 1);
 		BarFillingScript_point spot = Scenes.Parking();
 		Engine.Step();
 		Engine.Enter(spot.tires[0], spot.gameObject);
@@ -51,7 +50,7 @@ public class LevelTests : GameTest
 	[InlineData(8, 3)]
 	public void Parking_ExtraStopsPerLevel(int level, int stops)
 	{
-		Level(8, level);
+		Host.Progress(8, level);
 		BarFillingScript_point spot = Scenes.Parking();
 		Engine.Step();
 		for (int i = 0; i <= stops; i++)
@@ -94,7 +93,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Delivery_CornersFillTheBarOnceEachAndFourCompleteTheLevel()
 	{
-		Level(3, 3);
+		Host.Progress(3, 3);
 		GameObject truck = Scenes.Delivery();
 		GameObject point = Find("DeliveryPoint");
 		Engine.Step();
@@ -115,7 +114,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Delivery_LevelEightRunsTheReloadPassBeforeTheWin()
 	{
-		Level(8, 8);
+		Host.Progress(8, 8);
 		GameObject truck = Scenes.Delivery();
 		GameObject point = Find("DeliveryPoint");
 		Engine.Step();
@@ -137,7 +136,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Route_HoldingForwardDrivesThroughTheCheckpointsAndPassesTheLevel()
 	{
-		Level(4, 4);
+		Host.Progress(4, 4);
 		Locations_move_script_with_packages route = Scenes.BikeRoute();
 		route.packs_game = true;
 		route.packs_wanted = 1;
@@ -172,7 +171,7 @@ public class LevelTests : GameTest
 	[InlineData("CAR", 2.1f, false)]
 	public void Route_CheckpointRadiusByVehicle(string vehicle, float distance, bool reached)
 	{
-		Level(4, 6);
+		Host.Progress(4, 6);
 		Locations_move_script_with_packages route = Scenes.BikeRoute();
 		route.WHEN_ON = true;
 		GameObject bike = Find("BIKE");
@@ -186,7 +185,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Route_PackageCheckpointIgnoresDistanceAndWaitsForEveryPackage()
 	{
-		Level(4, 6);
+		Host.Progress(4, 6);
 		Locations_move_script_with_packages route = Scenes.BikeRoute();
 		route.packs_game = true;
 		route.packs_wanted = 2;
@@ -292,7 +291,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Crane_FourPartsPickedInTheWindowAndPlacedPassTheLevel()
 	{
-		Level(2, 2);
+		Host.Progress(2, 2);
 		crane_picker hook = Scenes.Crane();
 		GameObject controls = Find("crane_controls_");
 		Engine.Step();
@@ -336,7 +335,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Cement_SandRisesToItsMarkAndPassesLevelTwo()
 	{
-		Level(2, 2);
+		Host.Progress(2, 2);
 		cement_veh_controller controls = Scenes.Cement();
 		Engine.Step();
 		controls.gameObject.SendMessage("cement_on");
@@ -357,7 +356,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Cement_LevelSevenHandsOverToTheRollerStage()
 	{
-		Level(7, 7);
+		Host.Progress(7, 7);
 		cement_veh_controller controls = Scenes.Cement();
 		Engine.Step();
 		controls.gameObject.SendMessage("cement_on");
@@ -375,7 +374,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Dig_ThreeScoopsDumpedPassTheLevelOnlyWithTheArmLowered()
 	{
-		Level(5, 5);
+		Host.Progress(5, 5);
 		digging_ dig = Scenes.Dig();
 		GameObject bucket = Find("BUCKET"), arm = Find("basic4");
 		Engine.Step();

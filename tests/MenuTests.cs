@@ -4,6 +4,7 @@ using System.Net;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
+using static Program;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -11,20 +12,6 @@ using Xunit;
 public abstract class GameTest
 {
 	protected GameTest() => Host.Fresh();
-
-	protected static GameObject Find(string name) => GameObject.Find(name);
-
-	protected static bool Shown(string name) => GameObject.Find(name) != null;
-
-	protected static GameManager Game => GameManager.Instance;
-
-	protected static bool Locked(int jetski) => new prefs1().check_jetski_locked(jetski);
-
-	protected static void Level(int progress, int played)
-	{
-		PlayerPrefs.SetInt("Level", progress);
-		PlayerPrefs.SetInt("levelConditions", played);
-	}
 }
 
 public class MenuTests : GameTest
