@@ -97,7 +97,7 @@ public static class Program
 		Say("network up (http_proxy points at a server on 127.0.0.1):");
 		uni.gameObject.SendMessage("adButton");
 		Host.StepUntil(() => Engine.Logs.Contains("done"));
-		Say($"  game says \"{(Engine.Logs.Contains("done") ? "done" : "no connection")}\", offer shown {Shown("DailyOffer")}, day stored {Pref("Day") == DateTime.Now.Day}, reward used today {Pref("DayBool")}");
+		Say($"  game says \"{(Engine.Logs.Contains("done") ? "done" : "no connection")}\", offer shown {Shown("DailyOffer")}, day stored {Pref("Day") == (DateTime.Now - DateTime.MinValue).Days}, reward used today {Pref("DayBool")}");
 		Say($"  video ready {Advertisement.IsReady()}: no video played, coins {Pref("cns")}");
 		server.Stop();
 	}
@@ -682,7 +682,7 @@ public static class Program
 			Engine.Run(t);
 			Say($"after {Time.time:F2} s:");
 			Say($"  ArrowEffect scale {Scale("arrow")}, ScaleBtnEffect {Scale("btn1")}, ScaleBtnEffect1 (paused) {Scale("btn2")}, ScaleBtnEffect555 {Scale("btn3")}");
-			Say($"  ButtonEffect tilt {Angles("button")}, Rotation {Angles("wheel")}, LoopRotate {Angles("spinner")}, LoopRotateZee {Angles("spinnerZee")}, moveTOO {Angles("fan")}");
+			Say($"  ButtonEffect tilt {Angles("button")}, Rotation {Angles("wheel")}, LoopRotate {Angles("spinner")}, LoopRotateZee {Angles("spinnerZee")}, moveTOO {Angles("fan")}, SlideEffect {Angles("slide")} (running {Find("slide").GetComponent<SlideEffect>() != null})");
 			Say($"  DownArrowEffect at {Pos("downArrow")}, LeftArrowEffect at {Pos("leftArrow")}, ScrollScript at {Pos("cloud")}");
 			Say($"  ArrowLookAt faces {Angles("pointer")}, SmoothFollowzee at {Pos("followCam")}, SmoothFollow_rotate faces {Angles("lookCam")}");
 			Say($"  BlinkEffect alpha {Find("blink").GetComponent<tk2dSprite>().color.a}, randomize_color_everysec {Find("crowd").GetComponent<SkinnedMeshRenderer>().material.name}, change_mats {Find("npcBody").GetComponent<SkinnedMeshRenderer>().material.name}");

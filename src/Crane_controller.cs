@@ -49,7 +49,7 @@ public class Crane_controller : MonoBehaviour {
 	
 	public void crane_rotate_X()
 	{
-		 cy=cPart.transform.rotation.y;
+		 cy=cPart.transform.eulerAngles.y;
 		// Resume restarts a tween that stop_rotation paused; the turn runs at speed 20 until
 		// paused or done.
 		iTween.RotateTo(cPart,iTween.Hash ("y",cy+760f,"speed",20f,"easetype",iTween.EaseType.linear));
@@ -60,7 +60,7 @@ public class Crane_controller : MonoBehaviour {
 	
 	public void crane_rotate_Y()
 	{
-		 cy=cPart.transform.rotation.y;
+		 cy=cPart.transform.eulerAngles.y;
 		iTween.RotateTo(cPart,iTween.Hash ("y",cy-760f,"speed",20f,"easetype",iTween.EaseType.linear));
         Invoke("rem_darrow", 1.5f);
 		iTween.Resume(cPart);

@@ -138,6 +138,7 @@ public class LevelsScript : MonoBehaviour
 	{
 		if (!btnPress && num <= PlayerPrefs.GetInt("Level"))
 		{
+			btnPress = true;
 			PlayerPrefs.SetInt("levelConditions", num);
 			iTween.MoveTo(GameObject.Find("Levels"), iTween.Hash("y", -10f, "time", 1f, "easetype", iTween.EaseType.linear));
 			iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.9f, "delay", 0.4f, "easetype", iTween.EaseType.linear));
@@ -166,7 +167,7 @@ public class LevelsScript : MonoBehaviour
 		{
 			GameObject gameObject = GameObject.Find("lve" + i);
 			Vector3 position = GameObject.Find("l" + i).transform.position;
-			iTween.MoveTo(gameObject, iTween.Hash("position", position, "time ", 0.1f, "delay", num, "easetype ", iTween.EaseType.easeOutElastic));
+			iTween.MoveTo(gameObject, iTween.Hash("position", position, "time", 0.1f, "delay", num, "easetype", iTween.EaseType.easeOutElastic));
 			num += 0.1f;
 		}
 	}
@@ -192,7 +193,7 @@ public class LevelsScript : MonoBehaviour
 		}
 		checkLocks();
 		// Slider x is (index - 1) * offset, so level 3 with offset 2 sits at x = 4 in local space.
-		iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time ", 0.19f, "isLocal", true, "easetype ", iTween.EaseType.linear));
+		iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time", 0.19f, "isLocal", true, "easetype", iTween.EaseType.linear));
 		lefti.SetActive(true);
 		righti.SetActive(true);
 		// Only one arrow is hidden at a time, which is valid while there is more than one level.
@@ -257,6 +258,7 @@ public class LevelsScript : MonoBehaviour
 			{
 				// Saves the chosen level before loading so the next scene and a later return here
 				// can read it.
+				btnPress = true;
 				PlayerPrefs.SetInt("levelConditions", traverse);
 				iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.4f, "delay", 0.2f, "easetype", iTween.EaseType.linear));
 				StartCoroutine(sim1());
@@ -265,6 +267,7 @@ public class LevelsScript : MonoBehaviour
 		}
 		else if (GameManager.Instance.World_no == 2 && !btnPress && traverse <= PlayerPrefs.GetInt("Level2"))
 		{
+			btnPress = true;
 			PlayerPrefs.SetInt("levelConditions", traverse);
 			iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.4f, "delay", 0.2f, "easetype", iTween.EaseType.linear));
 			StartCoroutine(sim1());
@@ -371,8 +374,8 @@ public class LevelsScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Chooses the world and its slider; traverse is left unchanged, so the lock state is not
-	/// recomputed here.
+	/// Chooses the world and its slider; traverse is left unchanged and the lock is rechecked
+	/// against the chosen world.
 	/// </summary>
 	public void worlds(int i)
 	{
@@ -388,5 +391,6 @@ public class LevelsScript : MonoBehaviour
 			slider = Slider2;
 			Slider1.SetActive(false);
 		}
+		checkLocks();
 	}
 }

@@ -105,7 +105,7 @@ public class LevelsScript1 : MonoBehaviour
 			// Unlike the other script, no minus one is applied here because move() is not called
 			// afterwards.
 			traverse = PlayerPrefs.GetInt("levelConditions");
-			iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time ", 1.1f, "isLocal", true, "easetype ", iTween.EaseType.linear));
+			iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time", 1.1f, "isLocal", true, "easetype", iTween.EaseType.linear));
 		}
 		btnPress = false;
 	}
@@ -130,6 +130,7 @@ public class LevelsScript1 : MonoBehaviour
 	{
 		if (!btnPress && num <= PlayerPrefs.GetInt("Level"))
 		{
+			btnPress = true;
 			PlayerPrefs.SetInt("levelConditions", num);
 			iTween.MoveTo(GameObject.Find("Levels"), iTween.Hash("y", -10f, "time", 1f, "easetype", iTween.EaseType.linear));
 			iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.9f, "delay", 0.4f, "easetype", iTween.EaseType.linear));
@@ -158,7 +159,7 @@ public class LevelsScript1 : MonoBehaviour
 		{
 			GameObject gameObject = GameObject.Find("lve" + i);
 			Vector3 position = GameObject.Find("l" + i).transform.position;
-			iTween.MoveTo(gameObject, iTween.Hash("position", position, "time ", 0.1f, "delay", num, "easetype ", iTween.EaseType.easeOutElastic));
+			iTween.MoveTo(gameObject, iTween.Hash("position", position, "time", 0.1f, "delay", num, "easetype", iTween.EaseType.easeOutElastic));
 			num += 0.1f;
 		}
 	}
@@ -174,7 +175,7 @@ public class LevelsScript1 : MonoBehaviour
 			traverse--;
 		}
 		// Same index bounds of 1..8 as the other carousel, with a slower slide.
-		iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time ", 0.5f, "isLocal", true, "easetype ", iTween.EaseType.linear));
+		iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time", 0.5f, "isLocal", true, "easetype", iTween.EaseType.linear));
 	}
 
 	private void b_notNow()
@@ -193,6 +194,7 @@ public class LevelsScript1 : MonoBehaviour
 		// Only world 1 can start a load from this class.
 		if (GameManager.Instance.World_no == 1 && !btnPress && traverse <= PlayerPrefs.GetInt("Level"))
 		{
+			btnPress = true;
 			PlayerPrefs.SetInt("levelConditions", traverse);
 			iTween.RotateTo(GameObject.Find("Loading"), iTween.Hash("y", 0f, "time", 0.4f, "delay", 0.2f, "easetype", iTween.EaseType.linear));
 			StartCoroutine(sim1());

@@ -39,12 +39,11 @@ public class LevelsScript2 : MonoBehaviour
 	GameObject t;
 	
 	/// <summary>
-	/// Entry point called by the menu when this screen is shown; it resets the car preview and
-	/// level view, then makes sure level 1 counts as unlocked.
+	/// Entry point called by the menu when this screen is shown; it makes sure level 1 counts as
+	/// unlocked, then resets the car preview and level view.
 	/// </summary>
 	public void Awake1()
 	{
-		Start1();
 		if(GameObject.Find("goRight"))
 		{
 			GameObject.Find("goRight").SetActive(false);
@@ -57,6 +56,7 @@ public class LevelsScript2 : MonoBehaviour
 				PlayerPrefs.SetInt("Level",1);
 			}
 		}
+		Start1();
 	}
 	void Start()
 	{
@@ -122,6 +122,7 @@ public class LevelsScript2 : MonoBehaviour
 		// Only levels up to the highest unlocked one start, and only while no load is under way.
 		if(!btnPress && num<=PlayerPrefs.GetInt("Level"))
 		{
+			btnPress=true;
 			PlayerPrefs.SetInt("levelConditions",num);
 			iTween.MoveTo(GameObject.Find("Levels"),iTween.Hash("y",-10,"time",1,"easetype",iTween.EaseType.linear));
 			iTween.RotateTo(GameObject.Find("Loading"),iTween.Hash("y",0,"time",0.9f,"delay",0.4f,"easetype",iTween.EaseType.linear));
@@ -153,7 +154,7 @@ public class LevelsScript2 : MonoBehaviour
 			original_pos=GameObject.Find("l"+i).transform.position;
 			// Each tile starts 0.1 s after the one before, so the four tiles come in one after
 			// another.
-			iTween.MoveTo(go,iTween.Hash("position",original_pos,"time ",0.1f,"delay",i_max,"easetype ",iTween.EaseType.easeOutElastic));
+			iTween.MoveTo(go,iTween.Hash("position",original_pos,"time",0.1f,"delay",i_max,"easetype",iTween.EaseType.easeOutElastic));
 			i_max+=0.1f;
 		}
 	}
@@ -209,6 +210,7 @@ public class LevelsScript2 : MonoBehaviour
 			{
 				
 				transform.parent.GetComponent<MENU_UNI>().showCam.SetActive(false);
+				btnPress=true;
 				PlayerPrefs.SetInt("levelConditions",traverse);
 				iTween.RotateTo(GameObject.Find("Loading"),iTween.Hash("y",0,"time",0.4f,"delay",0.2f,"easetype",iTween.EaseType.linear));
 				StartCoroutine(sim1());

@@ -467,6 +467,10 @@ public class Locations_move_script_with_packages : MonoBehaviour
         if(end_of_scene)
         {
             endIt();   
+        }else
+        {
+            GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().btnResume_forLevel();
+            MAIN_PLAYER.GetComponent<Rigidbody>().isKinematic=false;
         }
       
    }

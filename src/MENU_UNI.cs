@@ -28,9 +28,9 @@ public class MENU_UNI : MonoBehaviour {
 		}
 		dt=System.DateTime.Now;
 		print(dt.Day);
-		// Only the day of the month is compared, so the reward opens again when that number
-		// changes, including across months.
-		if(dt.Day!=PlayerPrefs.GetInt("Day"))
+		// The stored day counts whole days since the calendar's start, so the reward opens again
+		// on every new date.
+		if((dt-DateTime.MinValue).Days!=PlayerPrefs.GetInt("Day"))
 		{
 			
 			PlayerPrefs.SetInt("DayBool",0);
@@ -91,7 +91,7 @@ public class MENU_UNI : MonoBehaviour {
 	/// </summary>
 	void here()
 	{
-		PlayerPrefs.SetInt("Day",dt.Day);
+		PlayerPrefs.SetInt("Day",(dt-DateTime.MinValue).Days);
 		PlayerPrefs.SetInt("DayBool",1);
 		
 		transform.GetChild(0).gameObject.SetActive(false);
@@ -120,7 +120,6 @@ public class MENU_UNI : MonoBehaviour {
 		if (www.isDone&& www.bytesDownloaded > 0) {
 			
 			print("done");
-			here();
 			if (UnityEngine.Advertisements.Advertisement.IsReady())
 			{
 				UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions();
@@ -196,7 +195,7 @@ public class MENU_UNI : MonoBehaviour {
 		}
 		else if(traverse==22)
 		{
-			iTween.MoveTo(GameObject.Find("char"+GameManager.Instance.Character_no),iTween.Hash("y",50,"time ",1f,"easetype ",iTween.EaseType.linear));
+			iTween.MoveTo(GameObject.Find("char"+GameManager.Instance.Character_no),iTween.Hash("y",50,"time",1f,"easetype",iTween.EaseType.linear));
 			all_false_except(2);
 			
 			transform.FindChild ("Menu2").GetComponent<control_jet_shop>().Awake1();

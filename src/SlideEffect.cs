@@ -5,19 +5,23 @@ public class SlideEffect : MonoBehaviour {
 
 	// Use this for initialization
 	
-	private float angle;
+	public float angle;
 	
-	private float time;
+	public float time;
 	
-	private float speed;
+	public float speed;
 	
-	private string axis;
+	public string axis;
 	
 	/// <summary>
 	/// Static, so one flag is shared by every SlideEffect; it is false from coroutine start until
 	/// rotateDone runs.
 	/// </summary>
 	public static bool isSlideEffectDone = true;
+	
+	public SlideEffect()
+	{
+	}
 	
 	public SlideEffect(float angle, float time, float speed,string axis)
 	{
@@ -32,8 +36,7 @@ public class SlideEffect : MonoBehaviour {
 	
 	void Start () 
 	{
-		
-		
+		StartCoroutine(slideEffect(angle, time, speed, axis));
 	}
 	
 	IEnumerator slideEffect(float angle, float time, float speed, string axis)

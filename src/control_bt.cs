@@ -42,7 +42,7 @@ public class control_bt : MonoBehaviour
   void Start1()
   {
       GameManager.Instance.TOUCH_DRG=false;
-      iTween.MoveTo(GameObject.Find("Pivot"), iTween.Hash("x", 0, "y", -1, "z", 0, "time ", 1.0f, "isLocal",true, "easetype ", iTween.EaseType.linear));
+      iTween.MoveTo(GameObject.Find("Pivot"), iTween.Hash("x", 0, "y", -1, "z", 0, "time", 1.0f, "isLocal",true, "easetype", iTween.EaseType.linear));
        GameObject.Find("RCCMainCamera1").GetComponent<RCC_CameraOrbit1>().distance=4.5f;
       
       // Stops the stage spin by removing its rotator and any running iTween.
@@ -55,7 +55,7 @@ public class control_bt : MonoBehaviour
       
       // CONTROL
       GameObject CONTROL = GameObject.Find("CAR"+traverse);
-      iTween.MoveTo(CONTROL, iTween.Hash("position", GameObject.Find("Stage").transform.position , "time ", 0.6f, "easetype ", iTween.EaseType.linear, "oncomplete", "consta12", "oncompletetarget", this.gameObject));
+      iTween.MoveTo(CONTROL, iTween.Hash("position", GameObject.Find("Stage").transform.position , "time", 0.6f, "easetype", iTween.EaseType.linear, "oncomplete", "consta12", "oncompletetarget", this.gameObject));
   }
 
     public void Awake1()
@@ -260,7 +260,7 @@ public class control_bt : MonoBehaviour
 
         tmp_player = GameObject.Find("CAR" + traverse);
         
-        iTween.MoveTo(tmp_player, iTween.Hash("position", GameObject.Find("Stage").transform.position, "time ", 0.6f, "easetype ", iTween.EaseType.linear, "oncomplete", "consta2", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(tmp_player, iTween.Hash("position", GameObject.Find("Stage").transform.position, "time", 0.6f, "easetype", iTween.EaseType.linear, "oncomplete", "consta2", "oncompletetarget", this.gameObject));
     
     }
 

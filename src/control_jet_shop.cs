@@ -57,7 +57,7 @@ public class control_jet_shop : MonoBehaviour {
 	void Start1()
 	{
 		
-		 iTween.MoveTo(GameObject.Find("Pivot"), iTween.Hash("x", -0.94f, "y", -0.10f, "z", 0, "time ", 1f, "isLocal", true, "easetype ", iTween.EaseType.linear));
+		 iTween.MoveTo(GameObject.Find("Pivot"), iTween.Hash("x", -0.94f, "y", -0.10f, "z", 0, "time", 1f, "isLocal", true, "easetype", iTween.EaseType.linear));
 		
 		 // Set one below the saved jetski so move(1) steps back onto it. For example, a saved 3
 		 // gives 2, then 3.
@@ -106,11 +106,11 @@ Bring in Jetski specified, with parameters specified by parameter.
 		
 		// tmp_player must already be set, since its position is read here. The outgoing jetski
 		// rises 50 units.
-		iTween.MoveTo(tmp_player, iTween.Hash("y", tmp_player.transform.position.y+50,  "time ", 1f, "easetype ", iTween.EaseType.linear));
+		iTween.MoveTo(tmp_player, iTween.Hash("y", tmp_player.transform.position.y+50,  "time", 1f, "easetype", iTween.EaseType.linear));
 			
 		
 		tmp_player = GameObject.Find("jet"+traverse);
-		iTween.MoveTo(tmp_player, iTween.Hash("position", GameObject.Find("jetski_stage").transform.position, "time ", 1f, "easetype ", iTween.EaseType.linear));
+		iTween.MoveTo(tmp_player, iTween.Hash("position", GameObject.Find("jetski_stage").transform.position, "time", 1f, "easetype", iTween.EaseType.linear));
 		
 		
 		GameManager.Instance.Jet_Ski_no = traverse;

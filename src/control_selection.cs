@@ -39,7 +39,7 @@ Initialize.
 	
 	void Start1()
 	{
-		iTween.MoveTo(GameObject.Find("Pivot"), iTween.Hash("x", 0, "y", -0.31, "z", 0, "time ", 1f, "isLocal", true, "easetype ", iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("Pivot"), iTween.Hash("x", 0, "y", -0.31, "z", 0, "time", 1f, "isLocal", true, "easetype", iTween.EaseType.linear));
 		 
 		 GameObject.Find("Cylinder_STAGE").AddComponent<LoopRotateZee>();
 		 GameObject.Find("Cylinder_STAGE").GetComponent<LoopRotateZee>().speed=15;
@@ -129,7 +129,7 @@ Bring in car specified, with parameters specified by parameter.
 		if (tmp_player!=null)
 		{
 		// iTween calls consta1, and later consta2, on this gameObject when each move finishes.
-		iTween.MoveTo(tmp_player, iTween.Hash("y", tmp_player.transform.position.y+50, "time ", 1f, "easetype ", iTween.EaseType.linear, 
+		iTween.MoveTo(tmp_player, iTween.Hash("y", tmp_player.transform.position.y+50, "time", 1f, "easetype", iTween.EaseType.linear, 
 		  "oncomplete", "consta1","oncompletetarget", this.gameObject));
 		}
 						
@@ -137,7 +137,7 @@ Bring in car specified, with parameters specified by parameter.
 			
 		
 		tmp_player = GameObject.Find("CAR"+traverse);
-		iTween.MoveTo(tmp_player, iTween.Hash("position", GameObject.Find("Stage").transform.position, "time ", 0.6f, "easetype ", iTween.EaseType.linear,
+		iTween.MoveTo(tmp_player, iTween.Hash("position", GameObject.Find("Stage").transform.position, "time", 0.6f, "easetype", iTween.EaseType.linear,
 		 "oncomplete","consta2", "oncompletetarget", this.gameObject));
 		
 		GameManager.Instance.CAR_no = traverse;

@@ -12,6 +12,6 @@ public class moveTOO : MonoBehaviour {
 	{
 		// timeOrSpeed is used as the iTween key, so it must be "time" or "speed"; axis must be a
 		// key such as "x".
-		iTween.RotateTo(gameObject, iTween.Hash(axis, value , "loopType", iTween.EaseType.linear,  timeOrSpeed ,ThatValueTime,"delay",delay, "easeType", iTween.EaseType.linear,"isLocal",true));
+		iTween.RotateTo(gameObject, iTween.Hash(axis, value , "loopType", iTween.LoopType.loop,  timeOrSpeed ,ThatValueTime,"delay",delay, "easeType", iTween.EaseType.linear,"isLocal",true));
 	}	
 }

@@ -12,7 +12,7 @@ public class pedal_straight : MonoBehaviour {
 		i++;
 // Every fifth frame, forces the world z rotation to -178.826.
 if(i%5==0)
-		transform.rotation = Quaternion.Euler (new Vector3 (transform.localRotation.x, transform.localRotation.y, -178.826f));
+		transform.rotation = Quaternion.Euler (new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, -178.826f));
 	
 	}
 }

@@ -74,6 +74,7 @@ public class AdsAndEffectsTests : GameTest
 		GameObject bicycle = Find("bicycle");
 		Engine.Step();
 		Engine.Run(1f);
+		Assert.Equal(new Vector3(30f, 45f, 181.174f).ToString(), Find("pedalFoot").transform.eulerAngles.ToString());
 		Assert.Equal(0f, Find("pedal").GetComponent<LoopRotate_X>().speed);
 		float still = Find("pedal").transform.localEulerAngles.x;
 		Engine.Run(0.5f);
@@ -81,7 +82,9 @@ public class AdsAndEffectsTests : GameTest
 		bicycle.GetComponent<BikeControl>().accelFwd = 1f;
 		Engine.Run(4.3f);
 		Assert.Equal(-3f * Time.time, Find("cloud").transform.position.x, 3);
-		Assert.Equal(90f, Find("fan").transform.localEulerAngles.z, 1);
+		Assert.InRange(Find("fan").transform.localEulerAngles.z, 1f, 89f);
+		Assert.Equal(90f, Find("slide").transform.localEulerAngles.y, 1);
+		Assert.Null(Find("slide").GetComponent<SlideEffect>());
 		Assert.Equal(45f, Find("pointer").transform.eulerAngles.y, 1);
 		Assert.Equal(Find("target").transform.position.ToString(), Find("followCam").transform.position.ToString());
 		Assert.Equal(1f, Find("btn2").transform.localScale.x);

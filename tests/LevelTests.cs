@@ -203,6 +203,20 @@ public class LevelTests : GameTest
 		Assert.False(pack2.activeSelf);
 	}
 
+	[Fact]
+	public void Route_VanCutsceneGivesTheVehicleBackAndResumes()
+	{
+		Locations_move_script_with_packages route = Scenes.BikeRoute();
+		Host.Obj("ANIMATION-GetNews", Host.Obj("0A"), active: false);
+		Engine.Step();
+		route.gameObject.SendMessage("vanAnimation_play");
+		Engine.Run(1f);
+		Assert.True(Game.B_PAUSE && Shown("ANIMATION-GetNews") && !Shown("BIKE"));
+		Engine.Run(4f);
+		Assert.True(Shown("BIKE") && !Find("BIKE").GetComponent<Rigidbody>().isKinematic);
+		Assert.False(Game.B_PAUSE || Shown("ANIMATION-GetNews"));
+	}
+
 	static string GameOver => Local("GameOver");
 
 	[Fact]
@@ -330,6 +344,13 @@ public class LevelTests : GameTest
 		Assert.Equal(29f, Find("ARM").transform.localEulerAngles.y, 2);
 		Assert.Equal(1.37f, Find("ARM").transform.localScale.y, 2);
 		Assert.Equal(52f, Find("TROLLEY").transform.localPosition.z, 2);
+		Find("CRANE").SendMessage("crane_rotate_X");
+		Engine.Run(2f);
+		Find("CRANE").SendMessage("stop_rotation");
+		float turned = Find("CRANE_TOP").transform.eulerAngles.y;
+		Find("CRANE").SendMessage("crane_rotate_X");
+		Engine.Run(40f);
+		Assert.Equal(turned + 40f, Find("CRANE_TOP").transform.eulerAngles.y, 1);
 	}
 
 	[Fact]

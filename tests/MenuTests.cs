@@ -46,7 +46,7 @@ public class MenuTests : GameTest
 	public void Menu_LaterLaunchKeepsPurchasesAndHidesTheOfferOnTheSameDay()
 	{
 		PlayerPrefs.SetInt("Level", 4);
-		PlayerPrefs.SetInt("Day", DateTime.Now.Day);
+		PlayerPrefs.SetInt("Day", (DateTime.Now - DateTime.MinValue).Days);
 		Program.StartMenu();
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 		Assert.False(Locked(2));
@@ -70,18 +70,20 @@ public class MenuTests : GameTest
 	{
 		Reward(true, ShowResult.Finished);
 		Assert.Equal(200, PlayerPrefs.GetInt("cns"));
-		Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("Day"));
+		Assert.Equal((DateTime.Now - DateTime.MinValue).Days, PlayerPrefs.GetInt("Day"));
 		Assert.False(Shown("DailyOffer"));
 	}
 
 	[Theory]
 	[InlineData(false, ShowResult.Finished)]
 	[InlineData(true, ShowResult.Skipped)]
-	public void Reward_NoConnectionOrSkippedVideoPaysNothing(bool network, ShowResult video)
+	[InlineData(true, null)]
+	public void Reward_NoConnectionNoVideoOrASkippedOnePaysNothingAndKeepsTheOffer(bool network, ShowResult? video)
 	{
 		Reward(network, video);
 		Assert.Equal(0, PlayerPrefs.GetInt("cns"));
-		Assert.Equal(!network, Shown("DailyOffer"));
+		Assert.True(Shown("DailyOffer"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Day"));
 		Assert.Equal(!network, Engine.Logs.Contains("no connection"));
 	}
 
@@ -271,6 +273,17 @@ public class MenuTests : GameTest
 		levels.SendMessage("play");
 		Assert.Equal(2, PlayerPrefs.GetInt("levelConditions"));
 		Assert.False(Shown("showCam"));
+	}
+
+	[Fact]
+	public void Levels2_AFreshSaveOpensLevelOne()
+	{
+		Program.StartMenu();
+		PlayerPrefs.SetInt("Level", 0);
+		GameObject levels = Scenes.Levels2().gameObject;
+		Engine.Step();
+		levels.SendMessage("Awake1");
+		Assert.False(Lock(levels));
 	}
 
 	[Fact]
