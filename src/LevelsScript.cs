@@ -162,13 +162,13 @@ public class LevelsScript : MonoBehaviour
 
 	private void START_UP()
 	{
-		float num = 0f;
+		float delay = 0f;
 		for (int i = 1; i < 5; i++)
 		{
-			GameObject gameObject = GameObject.Find("lve" + i);
+			GameObject go = GameObject.Find("lve" + i);
 			Vector3 position = GameObject.Find("l" + i).transform.position;
-			iTween.MoveTo(gameObject, iTween.Hash("position", position, "time", 0.1f, "delay", num, "easetype", iTween.EaseType.easeOutElastic));
-			num += 0.1f;
+			iTween.MoveTo(go, iTween.Hash("position", position, "time", 0.1f, "delay", delay, "easetype", iTween.EaseType.easeOutElastic));
+			delay += 0.1f;
 		}
 	}
 
@@ -193,7 +193,7 @@ public class LevelsScript : MonoBehaviour
 		}
 		checkLocks();
 		// Slider x is (index - 1) * offset, so level 3 with offset 2 sits at x = 4 in local space.
-		iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time", 0.19f, "isLocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo(slider, iTween.Hash("x", (traverse - 1) * offset, "time", 0.19f, "isLocal", true, "easetype", iTween.EaseType.linear));
 		lefti.SetActive(true);
 		righti.SetActive(true);
 		// Only one arrow is hidden at a time, which is valid while there is more than one level.
@@ -217,20 +217,20 @@ public class LevelsScript : MonoBehaviour
 		{
 			if (traverse <= PlayerPrefs.GetInt("Level"))
 			{
-				base.gameObject.transform.FindChild("LOCK").gameObject.SetActive(false);
+				gameObject.transform.FindChild("LOCK").gameObject.SetActive(false);
 			}
 			else
 			{
-				base.gameObject.transform.FindChild("LOCK").gameObject.SetActive(true);
+				gameObject.transform.FindChild("LOCK").gameObject.SetActive(true);
 			}
 		}
 		else if (traverse <= PlayerPrefs.GetInt("Level2"))
 		{
-			base.gameObject.transform.FindChild("LOCK").gameObject.SetActive(false);
+			gameObject.transform.FindChild("LOCK").gameObject.SetActive(false);
 		}
 		else
 		{
-			base.gameObject.transform.FindChild("LOCK").gameObject.SetActive(true);
+			gameObject.transform.FindChild("LOCK").gameObject.SetActive(true);
 		}
 	}
 
@@ -287,7 +287,7 @@ public class LevelsScript : MonoBehaviour
 			prc = (int)num;
 			print(prc);
 			GameObject.Find("perc").GetComponent<tk2dTextMesh>().text = prc + "%";
-			iTween.RotateTo(GameObject.Find("pivotcir"), iTween.Hash("z", counter, "time", tempTime, "isLocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "ins", "oncompletetarget", base.gameObject));
+			iTween.RotateTo(GameObject.Find("pivotcir"), iTween.Hash("z", counter, "time", tempTime, "isLocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "ins", "oncompletetarget", gameObject));
 		}
 	}
 
@@ -335,7 +335,7 @@ public class LevelsScript : MonoBehaviour
 
 	private void ins()
 	{
-		t = UnityEngine.Object.Instantiate(GameObject.Find("circle"), GameObject.Find("circle").transform.position, Quaternion.Euler(Vector3.zero)) as GameObject;
+		t = Instantiate(GameObject.Find("circle"), GameObject.Find("circle").transform.position, Quaternion.Euler(Vector3.zero)) as GameObject;
 		t.GetComponent<tk2dSprite>().SortingOrder++;
 		Invoke("bar_round", 0.005f);
 	}
@@ -348,13 +348,12 @@ public class LevelsScript : MonoBehaviour
 
 	private void ins2(float angle)
 	{
-		float num = 0f;
-		num = GameObject.Find("rnd (1)").transform.localRotation.z;
-		while (num > angle)
+		float segmentAngle = GameObject.Find("rnd (1)").transform.localRotation.z;
+		while (segmentAngle > angle)
 		{
-			t = UnityEngine.Object.Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;
-			num -= 4f;
-			GameObject.Find("rnd (1)").transform.localRotation = Quaternion.Euler(Vector3.forward * num);
+			t = Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;
+			segmentAngle -= 4f;
+			GameObject.Find("rnd (1)").transform.localRotation = Quaternion.Euler(Vector3.forward * segmentAngle);
 		}
 		Invoke("bar_round", 0.005f);
 	}

@@ -45,7 +45,7 @@ public class LevelsScript1 : MonoBehaviour
 		Start1();
 		// The guard keeps the code from failing when goRight is absent or already inactive,
 		// because Find returns only active objects.
-		if ((bool)GameObject.Find("goRight"))
+		if (GameObject.Find("goRight"))
 		{
 			GameObject.Find("goRight").SetActive(false);
 		}
@@ -58,9 +58,9 @@ public class LevelsScript1 : MonoBehaviour
 				GameObject.Find("l" + i).transform.GetChild(0).gameObject.SetActive(true);
 				GameObject.Find("l" + i).transform.GetChild(0).GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
 			}
-			base.gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().spriteId = 29;
-			base.gameObject.transform.Find("jeti1").gameObject.SetActive(true);
-			base.gameObject.transform.Find("jeti2").gameObject.SetActive(false);
+			gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().spriteId = 29;
+			gameObject.transform.Find("jeti1").gameObject.SetActive(true);
+			gameObject.transform.Find("jeti2").gameObject.SetActive(false);
 			// A fresh save reads 0, so it is raised to 1 to keep level 1 always playable.
 			if (PlayerPrefs.GetInt("Level") == 0)
 			{
@@ -78,9 +78,9 @@ public class LevelsScript1 : MonoBehaviour
 				GameObject.Find("l" + k).transform.GetChild(0).gameObject.SetActive(true);
 				GameObject.Find("l" + k).transform.GetChild(0).GetComponent<tk2dSprite>().color = new Color(0f, 0f, 0f, 1f);
 			}
-			base.gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().spriteId = 19;
-			base.gameObject.transform.Find("jeti1").gameObject.SetActive(false);
-			base.gameObject.transform.Find("jeti2").gameObject.SetActive(true);
+			gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().spriteId = 19;
+			gameObject.transform.Find("jeti1").gameObject.SetActive(false);
+			gameObject.transform.Find("jeti2").gameObject.SetActive(true);
 			if (PlayerPrefs.GetInt("Level2") == 0)
 			{
 				PlayerPrefs.SetInt("Level2", 1);
@@ -105,7 +105,7 @@ public class LevelsScript1 : MonoBehaviour
 			// Unlike the other script, no minus one is applied here because move() is not called
 			// afterwards.
 			traverse = PlayerPrefs.GetInt("levelConditions");
-			iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time", 1.1f, "isLocal", true, "easetype", iTween.EaseType.linear));
+			iTween.MoveTo(slider, iTween.Hash("x", (traverse - 1) * offset, "time", 1.1f, "isLocal", true, "easetype", iTween.EaseType.linear));
 		}
 		btnPress = false;
 	}
@@ -154,13 +154,13 @@ public class LevelsScript1 : MonoBehaviour
 
 	private void START_UP()
 	{
-		float num = 0f;
+		float delay = 0f;
 		for (int i = 1; i < 5; i++)
 		{
-			GameObject gameObject = GameObject.Find("lve" + i);
+			GameObject go = GameObject.Find("lve" + i);
 			Vector3 position = GameObject.Find("l" + i).transform.position;
-			iTween.MoveTo(gameObject, iTween.Hash("position", position, "time", 0.1f, "delay", num, "easetype", iTween.EaseType.easeOutElastic));
-			num += 0.1f;
+			iTween.MoveTo(go, iTween.Hash("position", position, "time", 0.1f, "delay", delay, "easetype", iTween.EaseType.easeOutElastic));
+			delay += 0.1f;
 		}
 	}
 
@@ -175,7 +175,7 @@ public class LevelsScript1 : MonoBehaviour
 			traverse--;
 		}
 		// Same index bounds of 1..8 as the other carousel, with a slower slide.
-		iTween.MoveTo(slider, iTween.Hash("x", (float)(traverse - 1) * offset, "time", 0.5f, "isLocal", true, "easetype", iTween.EaseType.linear));
+		iTween.MoveTo(slider, iTween.Hash("x", (traverse - 1) * offset, "time", 0.5f, "isLocal", true, "easetype", iTween.EaseType.linear));
 	}
 
 	private void b_notNow()
@@ -213,7 +213,7 @@ public class LevelsScript1 : MonoBehaviour
 			prc = (int)num;
 			print(prc);
 			GameObject.Find("perc").GetComponent<tk2dTextMesh>().text = prc + "%";
-			iTween.RotateTo(GameObject.Find("pivotcir"), iTween.Hash("z", counter, "time", tempTime, "isLocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "ins", "oncompletetarget", base.gameObject));
+			iTween.RotateTo(GameObject.Find("pivotcir"), iTween.Hash("z", counter, "time", tempTime, "isLocal", true, "easetype", iTween.EaseType.linear, "oncomplete", "ins", "oncompletetarget", gameObject));
 		}
 	}
 
@@ -238,26 +238,25 @@ public class LevelsScript1 : MonoBehaviour
 
 	private void ins()
 	{
-		t = UnityEngine.Object.Instantiate(GameObject.Find("circle"), GameObject.Find("circle").transform.position, Quaternion.Euler(Vector3.zero)) as GameObject;
+		t = Instantiate(GameObject.Find("circle"), GameObject.Find("circle").transform.position, Quaternion.Euler(Vector3.zero)) as GameObject;
 		t.GetComponent<tk2dSprite>().SortingOrder++;
 		Invoke("bar_round", 0.005f);
 	}
 
 	private void ins1(float angle)
 	{
-		float num = 0f;
-		num = GameObject.Find("rnd (1)").transform.localEulerAngles.z;
-		if (num > 0f)
+		float segmentAngle = GameObject.Find("rnd (1)").transform.localEulerAngles.z;
+		if (segmentAngle > 0f)
 		{
-			num -= 360f;
+			segmentAngle -= 360f;
 		}
 		// Leaves a copy of the segment every 4 degrees until the target angle is reached, building
 		// the ring.
-		while (num > angle)
+		while (segmentAngle > angle)
 		{
-			t = UnityEngine.Object.Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;
-			num -= 4f;
-			GameObject.Find("rnd (1)").transform.localRotation = Quaternion.Euler(Vector3.forward * num);
+			t = Instantiate(GameObject.Find("rnd (1)"), GameObject.Find("rnd (1)").transform.position, GameObject.Find("rnd (1)").transform.rotation) as GameObject;
+			segmentAngle -= 4f;
+			GameObject.Find("rnd (1)").transform.localRotation = Quaternion.Euler(Vector3.forward * segmentAngle);
 		}
 		Invoke("bar_round", 0.005f);
 	}

@@ -147,15 +147,15 @@ public class LevelsScript2 : MonoBehaviour
 		
 		Vector3 original_pos;
 		GameObject go;
-		float i_max=0;
+		float delay=0;
 		for(int i=1;i<5;i++)
 		{
 			go=GameObject.Find("lve"+i);
 			original_pos=GameObject.Find("l"+i).transform.position;
 			// Each tile starts 0.1 s after the one before, so the four tiles come in one after
 			// another.
-			iTween.MoveTo(go,iTween.Hash("position",original_pos,"time",0.1f,"delay",i_max,"easetype",iTween.EaseType.easeOutElastic));
-			i_max+=0.1f;
+			iTween.MoveTo(go,iTween.Hash("position",original_pos,"time",0.1f,"delay",delay,"easetype",iTween.EaseType.easeOutElastic));
+			delay+=0.1f;
 		}
 	}
 	void move(int id)
@@ -263,15 +263,13 @@ public class LevelsScript2 : MonoBehaviour
 	}
 	void ins2(float angle)
 	{
-		float this_angle=0f;
-		
-		this_angle=GameObject.Find("rnd (1)").transform.localRotation.z;
-		while (this_angle > angle) 
+		float segmentAngle=GameObject.Find("rnd (1)").transform.localRotation.z;
+		while (segmentAngle > angle) 
 		{
 			t=Instantiate(GameObject.Find("rnd (1)"),GameObject.Find("rnd (1)").transform.position,GameObject.Find("rnd (1)").transform.rotation) as GameObject;
-			this_angle-=4;
+			segmentAngle-=4;
 			
-			GameObject.Find("rnd (1)").transform.localRotation=Quaternion.Euler(Vector3.forward*this_angle);
+			GameObject.Find("rnd (1)").transform.localRotation=Quaternion.Euler(Vector3.forward*segmentAngle);
 		}
 		Invoke("bar_round",0.005f);
 	}
