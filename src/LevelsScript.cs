@@ -30,7 +30,7 @@ public class LevelsScript : MonoBehaviour
 
 	public GameObject slider;
 
-	private bool chala;
+	private bool moved;
 
 	public GameObject lefti;
 
@@ -64,11 +64,11 @@ public class LevelsScript : MonoBehaviour
 
 	private AsyncOperation Load_;
 
-	private bool jabKahaJaye1;
+	private bool loading;
 
-	private float fk1;
+	private float loadPercent;
 
-	private int fk2;
+	private int wholeLoadPercent;
 
 	private float this_angle;
 
@@ -174,20 +174,20 @@ public class LevelsScript : MonoBehaviour
 
 	private void move(int id)
 	{
-		chala = false;
+		moved = false;
 		// The index stays within 1..8: forward only from 7 or below, back only from 2 or above.
 		// When neither branch applies, the slider is still repositioned and locks are rechecked.
 		if (id == 1 && traverse <= 7)
 		{
-			chala = true;
+			moved = true;
 			traverse++;
 		}
 		else if (id == 2 && traverse > 1)
 		{
-			chala = true;
+			moved = true;
 			traverse--;
 		}
-		if (chala)
+		if (moved)
 		{
 			tm.text = traverse.ToString();
 		}
@@ -299,7 +299,7 @@ public class LevelsScript : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		// Loads the scene after this one in build order, so scene order must stay fixed.
 		Load_ = Application.LoadLevelAsync(Application.loadedLevel + 1);
-		jabKahaJaye1 = true;
+		loading = true;
 		canvas.SetActive(true);
 		// Polls load progress every 0.1 s from here on, with no cancel in this class.
 		InvokeRepeating("bar_round_canvas", 0.1f, 0.1f);
@@ -311,8 +311,8 @@ public class LevelsScript : MonoBehaviour
 		// progress reaches 0.95.
 		if (Load_.progress < 0.95f)
 		{
-			fk1 = Load_.progress * 100f;
-			fk2 = (int)fk1;
+			loadPercent = Load_.progress * 100f;
+			wholeLoadPercent = (int)loadPercent;
 			image.fillAmount = Load_.progress;
 		}
 		else

@@ -10,7 +10,7 @@ public class LevelsScript1 : MonoBehaviour
 {
 	public GameObject loadingMenu;
 
-	private int PELDELIA = 2;
+	private int shopJetski = 2;
 
 	private bool btnPress;
 
@@ -34,7 +34,7 @@ public class LevelsScript1 : MonoBehaviour
 
 	private AsyncOperation Load_;
 
-	private bool jabKahaJaye1;
+	private bool loading;
 
 	private float this_angle;
 
@@ -116,7 +116,7 @@ public class LevelsScript1 : MonoBehaviour
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}
-		if (jabKahaJaye1)
+		if (loading)
 		{
 			// Progress runs from 0 to 1, so 0.45 shows "45%".
 			float num = Load_.progress * 100f;
@@ -186,7 +186,7 @@ public class LevelsScript1 : MonoBehaviour
 	private void b_garage()
 	{
 		iTween.ScaleTo(GameObject.Find("panel_bound"), iTween.Hash("x", 0f, "y", 0f, "time", 0.2f, "delay", 0f, "easetype", iTween.EaseType.linear));
-		GameObject.Find("UNI").GetComponent<MENU_UNI>().bound(PELDELIA);
+		GameObject.Find("UNI").GetComponent<MENU_UNI>().bound(shopJetski);
 	}
 
 	public void play()
@@ -223,7 +223,7 @@ public class LevelsScript1 : MonoBehaviour
 		Load_ = Application.LoadLevelAsync(Application.loadedLevel + 1);
 		// bar_round and ins1 reschedule each other through Invoke until progress reaches 1.
 		bar_round();
-		jabKahaJaye1 = true;
+		loading = true;
 	}
 
 	private void bar_round()

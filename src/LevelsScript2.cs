@@ -25,8 +25,8 @@ public class LevelsScript2 : MonoBehaviour
 	private int traverse=1;
 	public float offset;
 	public GameObject slider;
-	private int JUTTSKI=2;
-	private bool chala;
+	private int shopJetski=2;
+	private bool moved;
 	
 	private float time=4f;
 	private float tempTime;
@@ -34,7 +34,7 @@ public class LevelsScript2 : MonoBehaviour
 	private float counter=1;
 	private float countr1=0;
 	private AsyncOperation Load;
-	private bool jabKahaJaye1=false;
+	private bool loading=false;
 	private float this_angle ;
 	GameObject t;
 	
@@ -160,20 +160,20 @@ public class LevelsScript2 : MonoBehaviour
 	}
 	void move(int id)
 	{
-		chala=false;
+		moved=false;
 		// traverse is kept between 1 and 8, matching the eight task strings and the "Scene N"
 		// sprites. The upper check is <=7 because the increment follows it.
 		if(id==1 && traverse<=7)
 		{
-			chala=true;
+			moved=true;
 			traverse++;
 		}
 		else if(id==2 && traverse>1)
 		{
-			chala=true;
+			moved=true;
 			traverse--;
 		}
-		if(chala)
+		if(moved)
 		{
 			
 			GameObject.Find("lvlx").GetComponent<tk2dTextMesh>().text="Level "+traverse;
@@ -198,7 +198,7 @@ public class LevelsScript2 : MonoBehaviour
 	void b_garage()
 	{
 		iTween.ScaleTo(GameObject.Find("panel_bound"),iTween.Hash("x",0f,"y",0f,"time",0.2f,"delay",0.0f,"easetype",iTween.EaseType.linear));
-		GameObject.Find("UNI").GetComponent<MENU_UNI>().bound(JUTTSKI);
+		GameObject.Find("UNI").GetComponent<MENU_UNI>().bound(shopJetski);
 	}
 	public void play()
 	{
@@ -243,7 +243,7 @@ public class LevelsScript2 : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		Load= Application.LoadLevelAsync(Application.loadedLevel+1);
 		bar_round();
-		jabKahaJaye1=true;
+		loading=true;
 	}
 	
 	void ins()
