@@ -6,10 +6,10 @@ public class SortMyWayZee : MonoBehaviour
     int total_length;
     public string NameOfParent = "RANDOMT";
     public GameObject fromThis;
-    private string[] array1;
-    private int[] array2;
-    private int[] array3;
-    private int[] array4;
+    private string[] names;
+    private int[] firstCodes;
+    private int[] secondCodes;
+    private int[] thirdCodes;
     private GameObject[] gameOBJS;
 
     private int MAX2;
@@ -21,17 +21,17 @@ public class SortMyWayZee : MonoBehaviour
 
     private int indexi = 1;
 
-    private int min_ACCII = 60;
-    private int max_ACCII = 125;
+    private int min_ASCII = 60;
+    private int max_ASCII = 125;
 
     void Start()
     {
         total_length = gameObject.transform.childCount;
 
-        array1 = new string[total_length];
-        array2 = new int[total_length];
-        array3 = new int[total_length];
-        array4 = new int[total_length];
+        names = new string[total_length];
+        firstCodes = new int[total_length];
+        secondCodes = new int[total_length];
+        thirdCodes = new int[total_length];
         gameOBJS = new GameObject[total_length];
 
         // Array sizes come from this object's child count, but sorter_alpha reads children of
@@ -50,13 +50,13 @@ public class SortMyWayZee : MonoBehaviour
         for (int ii = 0; ii < total_length; ii++)
         {
 
-            string WWZ = fromThis.transform.GetChild(ii).name.ToString();
-            array1[ii] = WWZ;
+            string childName = fromThis.transform.GetChild(ii).name;
+            names[ii] = childName;
             // Each name needs at least three characters; only the first three character codes are
             // stored as sort keys.
-            array2[ii] = WWZ[0];
-            array3[ii] = WWZ[1];
-            array4[ii] = WWZ[2];
+            firstCodes[ii] = childName[0];
+            secondCodes[ii] = childName[1];
+            thirdCodes[ii] = childName[2];
             gameOBJS[ii] = fromThis.transform.GetChild(ii).gameObject;
 
         }
@@ -80,18 +80,18 @@ public class SortMyWayZee : MonoBehaviour
         // Children are reparented in order of their first three character codes, each in the range
         // 60 to 124; a name using any other code there is never moved. Example: "ABC" (65,66,67)
         // moves before "ABD" (65,66,68).
-        for (int j = min_ACCII; j < max_ACCII; j++)
+        for (int j = min_ASCII; j < max_ASCII; j++)
         {
-            for (int jj = min_ACCII; jj < max_ACCII; jj++)
+            for (int jj = min_ASCII; jj < max_ASCII; jj++)
             {
-                for (int jjj = min_ACCII; jjj < max_ACCII; jjj++)
+                for (int jjj = min_ASCII; jjj < max_ASCII; jjj++)
                 {
 
                     for (int i = 0; i < total_length; i++)
                     {
                         // The null check skips children destroyed since capture. The parent is
                         // found by name on every match, so NameOfParent must exist.
-                        if (array2[i] == j && array3[i] == jj && array4[i] == jjj && gameOBJS[i])
+                        if (firstCodes[i] == j && secondCodes[i] == jj && thirdCodes[i] == jjj && gameOBJS[i])
                             gameOBJS[i].transform.parent = GameObject.Find(NameOfParent).transform;
 
                     }
