@@ -14,7 +14,7 @@ public class CollisionScript : MonoBehaviour {
 	void OnCollisionEnter(Collision other) 
 	{
 		print ("why");
-		print("scr:      "+transform.gameObject.transform.name+"          collided by :   "+other.transform.name+"    collided tag by :   "+other.transform.tag);
+		print("scr:      "+transform.name+"          collided by :   "+other.transform.name+"    collided tag by :   "+other.transform.tag);
 		// Finds the controller by name on every hit and passes it the other object's name and tag,
 		// plus this object.
 		GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().CRASH_OBJ(other.gameObject.name,other.gameObject.tag,transform.gameObject);

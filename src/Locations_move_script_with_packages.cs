@@ -107,9 +107,8 @@ public class Locations_move_script_with_packages : MonoBehaviour
 	}
 	void anim_set_levels()
 	{
-	    int idd=0;
 	    // GetInt returns 0 when the key is missing, which matches none of the modes below.
-	    idd=PlayerPrefs.GetInt("levelConditions");
+	    int idd=PlayerPrefs.GetInt("levelConditions");
 	        
 	    if(idd==1)
 	    {

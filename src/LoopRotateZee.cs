@@ -5,7 +5,7 @@ public class LoopRotateZee : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		transform.gameObject.transform.Rotate(new Vector3(0f,0f,0f));
+		transform.Rotate(new Vector3(0f,0f,0f));
 		// Same loop as LoopRotate, but speed is read once here; later changes have no effect.
 		iTween.RotateTo(gameObject, iTween.Hash("y", 1080f,"loopType",iTween.LoopType.loop, "speed", speed, "easeType", iTween.EaseType.linear));
 	}

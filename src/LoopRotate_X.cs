@@ -6,7 +6,7 @@ public class LoopRotate_X : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		transform.gameObject.transform.Rotate(new Vector3(0f,0f,0f));
+		transform.Rotate(new Vector3(0f,0f,0f));
 		// A 300-turn local x spin that rotate_round pauses, resumes or retimes.
 		iTween.RotateTo(gameObject, iTween.Hash("x",108000f,"loopType",iTween.LoopType.loop, "speed", 200f, "easeType", iTween.EaseType.linear,"isLocal",true));
 		rotate_round();

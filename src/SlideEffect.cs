@@ -53,10 +53,8 @@ public class SlideEffect : MonoBehaviour {
 		
 		yield return new WaitForSeconds(time);
 		
-		GameObject go = gameObject;
-		
 		// Removes only this component after the rotation time; the GameObject stays.
-		Destroy(go.GetComponent<SlideEffect>());
+		Destroy(GetComponent<SlideEffect>());
 	}
 	
 	public static void rotateDone()

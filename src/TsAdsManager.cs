@@ -153,9 +153,8 @@ public class TsAdsManager : MonoBehaviour
 	/// </summary>
 	public void InitializeUnityAds()
 	{
-		string id = null;
 		//Android Unity Ad
-		id = AndroidUnityIDLoc;
+		string id = AndroidUnityIDLoc;
 		
 		if (UnityEngine.Advertisements.Advertisement.isSupported) 
 		{			
@@ -168,9 +167,6 @@ public class TsAdsManager : MonoBehaviour
 	/// </summary>
 	public static void ShowUnityAd(UnityEngine.Advertisements.ShowOptions options = null)
 	{
-		string id = null;
-		id = AndroidUnityIDLoc;
-		
 		// When no Unity video is ready, the AdMob interstitial is shown in its place.
 		if (UnityEngine.Advertisements.Advertisement.IsReady()) 
 		{

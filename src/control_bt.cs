@@ -170,20 +170,19 @@ public class control_bt : MonoBehaviour
            
             face_main = newTempFloat;
 
-            float trueValue=newTempFloat;
             if(number==1)
             {
-                Convertor_zee(number, out face_main, trueValue, out Ht);
+                Convertor_zee(number, out face_main, newTempFloat, out Ht);
             }
             
             if(number==2)
             {
-                Convertor_zee(number, out face_main, trueValue, out St);
+                Convertor_zee(number, out face_main, newTempFloat, out St);
             }
             
             if(number==3)
             {
-                Convertor_zee(number, out face_main, trueValue, out Vt);
+                Convertor_zee(number, out face_main, newTempFloat, out Vt);
             }
             
 

@@ -39,7 +39,7 @@ public class mesher : MonoBehaviour
 	{
 		// The search name is only a walk driver; while it is unmatched, every transform under XXX
 		// gets checked.
-		Transform ttt = FindTransform(XXX, "ARasdasdasdROW__");
+		FindTransform(XXX, "ARasdasdasdROW__");
 	
 			print(count_objects);
 

@@ -10,13 +10,13 @@ public class triggerEnviScript : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other) 
 	{
-		print("scr:      "+transform.gameObject.transform.name+"          collided by :   "+other.transform.name+"    collided tag by :   "+other.transform.tag);
+		print("scr:      "+transform.name+"          collided by :   "+other.transform.name+"    collided tag by :   "+other.transform.tag);
 		if((other.gameObject.layer == 17)&&(other.tag != "ring"))
 		{
 			obj.toDO(other.gameObject.name,other.gameObject.tag,transform.gameObject);
 		}
 		// Second path: only on the object named sir, hit by a layer 4 object while modex is 1.
-		if((transform.gameObject.transform.name == "sir")&&(other.gameObject.layer== 4)&&(GameManager.Instance.modex == 1))
+		if((transform.name == "sir")&&(other.gameObject.layer== 4)&&(GameManager.Instance.modex == 1))
 		{
 			obj.toDO(other.gameObject.name,other.gameObject.tag,transform.gameObject);
 		}
