@@ -44,7 +44,7 @@ public class Locations_move_script_with_packages : MonoBehaviour
 	/// Arrival radius in world units. ST0 overrides it per vehicle, and pickDrowner2 levels then
 	/// override it with 5.5.
 	/// </summary>
-	float value = 2f;
+	float radius = 2f;
 	
 	bool del1;
 
@@ -108,26 +108,26 @@ public class Locations_move_script_with_packages : MonoBehaviour
 	void anim_set_levels()
 	{
 	    // GetInt returns 0 when the key is missing, which matches none of the modes below.
-	    int idd=PlayerPrefs.GetInt("levelConditions");
+	    int level=PlayerPrefs.GetInt("levelConditions");
 	        
-	    if(idd==1)
+	    if(level==1)
 	    {
 	        boolean_1=false;
 	        van_anim=true;
 	    }
-	    if(idd==5)
+	    if(level==5)
 	    {
 	        pick_patient=true;
 	    }
-	    if(idd==1 || idd==4 || idd==6)
+	    if(level==1 || level==4 || level==6)
 	    {
 	        fade2=true;
 	    }
-	    if(idd==2 || idd==3 || idd==7 || idd==8)
+	    if(level==2 || level==3 || level==7 || level==8)
 	    {
 	        pickDrowner2=true;    
 	    }	    
-	    else if(idd==2 || idd==5 || idd==6)
+	    else if(level==2 || level==5 || level==6)
 	    {
 	        boolean_1=false;
 	    }
@@ -169,7 +169,7 @@ public class Locations_move_script_with_packages : MonoBehaviour
         
         if(pickDrowner2)
         {
-            value=5.5f;
+            radius=5.5f;
             particles.transform.GetChild(0).gameObject.SetActive(false);
             
             GameObject mmm=GameObject.Find("ani").transform.FindChild("MMM").gameObject;
@@ -183,22 +183,22 @@ public class Locations_move_script_with_packages : MonoBehaviour
         check=false;
         
         // Radius by vehicle name: LARGE_TRUCK 4.5, VAN 3, SHIP 16, BIKE 1.5. Any other name keeps
-        // the current value.
+        // the current radius.
         if(GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().MAIN_PLAYER.transform.name == "LARGE_TRUCK")
         {
-            value=4.5f;
+            radius=4.5f;
         }
         if(GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().MAIN_PLAYER.transform.name == "VAN")
         {
-            value=3f;
+            radius=3f;
         }
         if(GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().MAIN_PLAYER.transform.name == "SHIP")
         {
-            value=16f;
+            radius=16f;
         }
         if(GameObject.Find("0_GAME_CONTROLLER").GetComponent<GamePlayScript>().MAIN_PLAYER.transform.name == "BIKE")
         {
-            value=1.5f;
+            radius=1.5f;
         }
         
         // Re-read so the distance check follows the controller's current vehicle.
@@ -233,7 +233,7 @@ public class Locations_move_script_with_packages : MonoBehaviour
                     }
                 }else
                 {
-                    if(distance < value  )
+                    if(distance < radius  )
                     {
                         // Example: with 3 checkpoints, reaching index 2 finishes the level;
                         // reaching index 0 or 1 goes to the next point.

@@ -14,7 +14,7 @@ public class crane_picker : MonoBehaviour
     public GameObject PARTS;
     public GameObject TANKSINTRUCK;
     private int index = 0, limit = 10;
-    private bool bigFish = false;
+    private bool bigTanks = false;
     public GameObject[] PARTS_SOURCE;
     public GameObject[] PARTS_DESTINATION;
     public GameObject pivot88;
@@ -100,7 +100,7 @@ public class crane_picker : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("levelConditions") == 5)
         {
-            bigFish = true;
+            bigTanks = true;
             limit = 2;
             // Level 5 stretches the target to z 2.22 and swaps its visible child for the big tank.
             target.transform.localScale = Vector3.right + Vector3.up + Vector3.forward * 2.22f;
@@ -225,7 +225,7 @@ public class crane_picker : MonoBehaviour
         PARTS.transform.position = target.transform.position;
 
 
-        if (bigFish)
+        if (bigTanks)
         {
             TANKSINTRUCK.transform.FindChild("big" + index).gameObject.SetActive(true);
         }
