@@ -38,7 +38,7 @@ public class TsAdsManager : MonoBehaviour
 
 	public bool IOSBannerTest = false;
 		
-	//We need privet variables, bcz static can't access to inspector so we need to assign to privte first
+	// Statics do not show in the inspector, so Start copies the public fields into these first.
 	private static string AMBannerLoc = null;
 	private static string AMInterstitialLoc = null;
 	private static string AndroidUnityIDLoc = null;
@@ -115,7 +115,7 @@ public class TsAdsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Createes the ad request.
+	/// Creates the ad request.
 	/// </summary>
 	/// <returns>The ad request.</returns>
 	static AdRequest createAdRequest()

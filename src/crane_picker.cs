@@ -21,8 +21,8 @@ public class crane_picker : MonoBehaviour
 
 
     /// <summary>
-    /// Startx is never called from the shown code, so dELY, initi and tank positioning run only if
-    /// something else calls it.
+    /// Nothing in the game calls Startx, so dELY, initi and tank positioning run only if something
+    /// else calls it.
     /// </summary>
     void Startx()
     {
