@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class pedal_straight : MonoBehaviour {
-	int i;
+	int frame;
 	// Use this for initialization
 	void Start () {
 	
@@ -9,9 +9,9 @@ public class pedal_straight : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		i++;
+		frame++;
 // Every fifth frame, forces the world z rotation to -178.826.
-if(i%5==0)
+if(frame%5==0)
 		transform.rotation = Quaternion.Euler (new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, -178.826f));
 	
 	}

@@ -36,7 +36,7 @@ public class prefs1 : MonoBehaviour {
 	/// A key never written reads as 0, so it counts as unlocked.
 	/// </summary>
 	public bool check_jetski_locked(int i){
-		if (PlayerPrefs.GetInt ("" + JETS[i-1]) == 1) {
+		if (PlayerPrefs.GetInt (JETS[i-1]) == 1) {
 			return true;//locked
 		} else
 			return false;//unlocked
@@ -45,16 +45,16 @@ public class prefs1 : MonoBehaviour {
 	/// A missing WORLD2 key also reads 0, meaning unlocked.
 	/// </summary>
 	public bool check_world2(){
-		if (PlayerPrefs.GetInt ("" + WORLD2) == 1) {
+		if (PlayerPrefs.GetInt (WORLD2) == 1) {
 			return true;//locked
 		} else
 			return false;//unlocked
 	}
 	public void unlock_jetski(int i){
-		PlayerPrefs.SetInt ("" + JETS[i-1], 0);
+		PlayerPrefs.SetInt (JETS[i-1], 0);
 	}
 	public void unlock_WORLD2(){
-		PlayerPrefs.SetInt ("" + WORLD2, 0);
+		PlayerPrefs.SetInt (WORLD2, 0);
 	}
 	// Use this for initialization
 	void Start () {
