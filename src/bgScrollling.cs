@@ -22,16 +22,16 @@ public class bgScrollling : MonoBehaviour {
 			GetComponent<Renderer>().sharedMaterial.GetTextureOffset ("_MainTex");
 		// Start also needs objects named collision and partical1 with particle systems; Find
 		// returns null for a missing one, and Start throws.
-		var psmain1 = GameObject.Find ("collision").GetComponent<ParticleSystem> ();
+		var collisionParticles = GameObject.Find ("collision").GetComponent<ParticleSystem> ();
 
 
 		// Sorting order 50 draws these particles over renderers with lower orders.
-		psmain1.GetComponent<Renderer>().sortingOrder = 50;
+		collisionParticles.GetComponent<Renderer>().sortingOrder = 50;
 
 		GameObject.Find("collision").GetComponent<ParticleSystem>().Play ();
-		var psmain13 = GameObject.Find ("partical1").GetComponent<ParticleSystem> ();
+		var particles1 = GameObject.Find ("partical1").GetComponent<ParticleSystem> ();
 
-		psmain13.GetComponent<Renderer>().sortingOrder = 50;
+		particles1.GetComponent<Renderer>().sortingOrder = 50;
 		GameObject.Find("partical1").GetComponent<ParticleSystem>().Play ();
 		
 	}
